@@ -1,0 +1,53 @@
+// Starts a scene through the example's Game, as a fresh start of the game would, and collects what it prints.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class Session
+{
+    public readonly string Prefs = Path.GetTempFileName();
+    public readonly StringWriter Log = new StringWriter();
+    readonly StringWriter screen = new StringWriter();
+    public Game Game;
+
+    public Session(string scene, string prefs = "")
+    {
+        // A new process: the scripts' statics start over.
+        foreach (var f in typeof(PONMenu).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
+            if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+        File.WriteAllText(Prefs, prefs.Replace(' ', '\n'));
+        Console.SetError(Log);
+        Console.SetOut(screen);
+        Game = new Game(scene, Prefs, screen);
+    }
+
+    /// <summary>Runs the commands and returns what they printed.</summary>
+    public string Do(params string[] commands)
+    {
+        int from = screen.GetStringBuilder().Length;
+        foreach (var c in commands) Game.Run(c);
+        return screen.ToString().Substring(from);
+    }
+
+    public GameObject Get(string name)
+    {
+        return Host.Objects.FirstOrDefault(o => o.name == name);
+    }
+
+    public Vector3 At(string name)
+    {
+        return Get(name).transform.position;
+    }
+
+    /// <summary>Runs frames until the named object appears, or fails after a minute of game time.</summary>
+    public GameObject WaitFor(string name)
+    {
+        for (int i = 0; i < 3600 && Get(name) == null; i++) Do("wait 0.0167");
+        Xunit.Assert.NotNull(Get(name));
+        return Get(name);
+    }
+}
