@@ -80,3 +80,97 @@ public class DragonTests
         Assert.DoesNotContain("object t2", s.Do("wait 3", "show"));
     }
 }
+
+public class RunTests
+{
+    static Session Run(string prefs = "")
+    {
+        var s = new Session("dragon", prefs);
+        s.Do("seed 1", "wait 8", "tap 100 100");
+        return s;
+    }
+
+    [Fact]
+    public void RunMovesScoresSpeedsUpAndSpawnsAhead()
+    {
+        var s = Run();
+        var first = s.WaitFor("obstacle");
+        Assert.Equal(90, first.transform.position.z - s.At("player").z, 0);
+        Assert.Equal(0, first.transform.position.x);
+        Assert.Equal(15.5f, PONMenu.speed);
+        Assert.Equal(-1000, s.WaitFor("terrain").transform.position.x);
+        s.Do("wait 10");
+        float z = s.At("player").z;
+        Assert.Contains("text gamescore: Score: " + 4 * (int)(z / 2), s.Do("show"));
+        var coin = s.WaitFor("coin");
+        Assert.Equal(125, coin.transform.position.z - s.At("player").z, 0);
+        s.Do("move player 3.5 0 0", "wait 5");
+        Assert.Contains(Host.Objects, o => o.name.Contains("obstacle") && o.transform.position.x == 3.5f);
+        s.Do("wait 90");
+        Assert.Equal(35, PONMenu.speed);
+    }
+
+    [Fact]
+    public void DragonFliesPastEachFlyingPointButNotWhileBreathingFire()
+    {
+        var s = Run();
+        s.Do("play dragon breath fire", "move player 0 0 830", "wait 0.5");
+        Assert.Equal(0, UpdaterScript.stage);
+        s.Do("wait 0.6");
+        Assert.Equal(1, UpdaterScript.stage);
+        Assert.Equal("fly", s.Get("dragon").animation.playing);
+        s.Do("wait 1");
+        Assert.Equal(2, s.At("player").y, 3);
+        s.Do("move player 0 0 1300", "wait 1.1");
+        Assert.Equal(2, UpdaterScript.stage);
+        Assert.Equal(17, s.At("player").y, 3);
+    }
+
+    [Fact]
+    public void CoinCountsOnceThenGoes()
+    {
+        var s = Run();
+        s.WaitFor("coin");
+        Assert.Contains("text gamecoin: Coin: 1", s.Do("enter dragon_skin coin(Clone)", "show"));
+        Assert.False(s.WaitFor("coin").renderer.enabled);
+        Assert.Contains("text gamecoin: Coin: 1", s.Do("enter dragon_skin coin(Clone)", "show"));
+        s.Do("wait 1");
+        Assert.Null(s.Get("coin(Clone)"));
+    }
+
+    [Fact]
+    public void ObstacleEndsTheRunAndHomeSavesTheScores()
+    {
+        var s = Run("High_Score=10 Total_Coin=3");
+        s.WaitFor("obstacle3");
+        s.Do("wait 1");
+        int score = UpdaterScript.score;
+        string over = s.Do("enter dragon_skin obstacle3(Clone)", "show");
+        Assert.Contains("text goscore: Score: " + score, over);
+        Assert.Contains("text gocoin: Coins: 0", over);
+        Assert.Contains("object GOButtons", over);
+        Assert.Equal("death", s.Get("dragon").animation.playing);
+        Assert.DoesNotContain("text gamescore", over);
+
+        string home = s.Do("tap 640 360", "wait 0.1", "show");
+        Assert.Contains("object player (0.0, 0.0, 0.0)", home);
+        Assert.Contains("text highscore: " + score, home);
+        Assert.Contains("text totalcoin: Coins :3", home);
+        Assert.Contains("prefs: High_Score=" + score + ", This_Coin_Score=0, This_Score=" + score + ", Total_Coin=3", home);
+        Assert.Contains("java: com.unity3d.player.UnityPlayer.currentActivity.Launch()", s.Log.ToString());
+
+        s = Run(File.ReadAllText(s.Prefs).Replace('\n', ' '));
+        s.Do("wait 2", "key escape", "wait 0.1");
+        Assert.True(PONMenu.home);
+        Assert.Contains("text highscore: " + score, s.Do("show"));
+    }
+
+    [Fact]
+    public void BackKeyAtHomeQuitsAndRateOpensTheStore()
+    {
+        var s = new Session("dragon");
+        Assert.Contains("open market://details?id=com.example.runner", s.Do("wait 8", "tap 889 235"));
+        s = new Session("dragon");
+        Assert.Contains("the game quit", s.Do("wait 8", "key escape"));
+    }
+}

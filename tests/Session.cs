@@ -43,11 +43,15 @@ public sealed class Session
         return Get(name).transform.position;
     }
 
-    /// <summary>Runs frames until the named object appears, or fails after a minute of game time.</summary>
-    public GameObject WaitFor(string name)
+    /// <summary>Runs frames until a copy whose name starts so appears, or fails after a minute of game time.</summary>
+    public GameObject WaitFor(string prefix)
     {
-        for (int i = 0; i < 3600 && Get(name) == null; i++) Do("wait 0.0167");
-        Xunit.Assert.NotNull(Get(name));
-        return Get(name);
+        for (int i = 0; i < 3600; i++)
+        {
+            var copy = Host.Objects.FirstOrDefault(o => o.name.StartsWith(prefix) && o.name.EndsWith("(Clone)") && o.activeInHierarchy);
+            if (copy != null) return copy;
+            Do("wait 0.0167");
+        }
+        throw new Xunit.Sdk.XunitException("no " + prefix + " came");
     }
 }
