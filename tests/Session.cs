@@ -43,6 +43,16 @@ public sealed class Session
         return Get(name).transform.position;
     }
 
+    /// <summary>Spawns a copy of a template dz ahead of the player, as UpdaterScript does, and starts it.</summary>
+    public GameObject Spawn(string template, float dz, float turn = 0)
+    {
+        Vector3 at = At("player");
+        var copy = (GameObject)UnityEngine.Object.Instantiate(Get(template), new Vector3(at.x, at.y, at.z + dz), Quaternion.Euler(0, turn, 0));
+        copy.active = true;
+        Do("wait 0.0167");
+        return copy;
+    }
+
     /// <summary>Runs frames until a copy whose name starts so appears, or fails after a minute of game time.</summary>
     public GameObject WaitFor(string prefix)
     {
