@@ -45,8 +45,8 @@ public sealed class Game
                 Frame();
                 break;
             case "enter" when words.Length == 3:
-                GameObject a = Find(words[1]), b = Find(words[2]);
-                if (a == null || b == null) return;
+                GameObject a = Find(words[1]), b = a == null ? null : Find(words[2]);
+                if (b == null) return;
                 Host.Contact(a, b);
                 Frame();
                 break;

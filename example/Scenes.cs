@@ -203,7 +203,6 @@ public static class Scenes
         Add<obstaclecollider>(demon);
         var bullet = Prefab("bullet");
         Add<cannonfirekill>(bullet);
-        Add<obstaclecollider>(bullet);
         var smoke = Make("smoke", null, 0, 0, 0, false);
         Make("puff", smoke, 0, 1, 0);
         Add<TimedObjectDestructor>(smoke, "timeOut", 2f, "detachChildren", true);

@@ -5,14 +5,14 @@ using Xunit;
 
 public class FoeTests
 {
-    static Session Run()
+    internal static Session Run()
     {
         var s = new Session("dragon");
         s.Do("seed 3", "wait 8", "tap 100 100", "wait 1");
         return s;
     }
 
-    static int Copies(string name)
+    internal static int Copies(string name)
     {
         return Host.Objects.Count(o => o.name == name + "(Clone)");
     }
@@ -88,17 +88,9 @@ public class FoeTests
 
 public class HazardTests
 {
-    static Session Run()
-    {
-        var s = new Session("dragon");
-        s.Do("seed 3", "wait 8", "tap 100 100", "wait 1");
-        return s;
-    }
+    static Session Run() => FoeTests.Run();
 
-    static int Copies(string name)
-    {
-        return Host.Objects.Count(o => o.name == name + "(Clone)");
-    }
+    static int Copies(string name) => FoeTests.Copies(name);
 
     [Fact]
     public void TrollJumpsAtStageOne()
