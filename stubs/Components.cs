@@ -144,12 +144,12 @@ namespace UnityEngine
 
     public sealed class Camera : Behaviour
     {
-        public float fieldOfView = 60;
+        const double FieldOfView = 60;
 
         /// <summary>The ray from the camera through a pixel, in perspective over the screen.</summary>
         public Ray ScreenPointToRay(Vector3 point)
         {
-            float tan = (float)Math.Tan(fieldOfView * Math.PI / 360);
+            float tan = (float)Math.Tan(FieldOfView * Math.PI / 360);
             float aspect = (float)Screen.width / Screen.height;
             var local = new Vector3((2 * point.x / Screen.width - 1) * tan * aspect, (2 * point.y / Screen.height - 1) * tan, 1);
             return new Ray(transform.position, (transform.rotation * local).normalized);

@@ -26,7 +26,7 @@ namespace UnityEngine
         static readonly List<Tuple<GameObject, GameObject>> contacts = new List<Tuple<GameObject, GameObject>>();
         static readonly Dictionary<Tuple<Type, string>, MethodInfo> messages = new Dictionary<Tuple<Type, string>, MethodInfo>();
         static int frame;
-        internal static double time;
+        static double time;
         internal static string pendingLevel;
 
         /// <summary>Builds the named scene's objects, as loading it would.</summary>
@@ -137,17 +137,7 @@ namespace UnityEngine
             if (!messages.TryGetValue(key, out m))
                 messages[key] = m = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (m == null || m.GetParameters().Length != args.Length) return;
-            object result;
-            try
-            {
-                result = m.Invoke(b, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                throw;
-            }
-            if (result is IEnumerator steps) StartCoroutine(b, steps);
+            if (m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null) is IEnumerator steps) StartCoroutine(b, steps);
         }
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps)

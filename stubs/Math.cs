@@ -9,9 +9,7 @@ namespace UnityEngine
         public float x, y, z;
 
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
 
-        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
         public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
         public static Vector3 back { get { return new Vector3(0, 0, -1); } }
@@ -90,8 +88,6 @@ namespace UnityEngine
     public struct Rect
     {
         public float x, y, width, height;
-
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
     }
 
     public static class Mathf
@@ -109,7 +105,5 @@ namespace UnityEngine
 
         /// <summary>An int from min up to max, max excluded.</summary>
         public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
-
-        public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
     }
 }
