@@ -6,8 +6,6 @@ using UnityEngine;
 
 public static class Scenes
 {
-    const float Endless = float.PositiveInfinity;
-
     // The scene's objects that scripts' fields of the same name point at, as the scene file wires them.
     static Dictionary<string, object> shared;
 
@@ -26,7 +24,7 @@ public static class Scenes
                 Fly();
                 break;
             default:
-                Debug.Log("no scene named " + scene);
+                Console.WriteLine("no scene named " + scene);
                 break;
         }
     }
@@ -39,21 +37,22 @@ public static class Scenes
         return go;
     }
 
-    static GameObject Label(string name, GameObject parent, string text = "")
+    static GameObject Label(string name, GameObject parent)
     {
         var go = Make(name, parent, 0, 0, 0);
-        go.AddComponent<GUIText>().text = text;
+        go.AddComponent<GUIText>();
         return go;
     }
 
-    /// <summary>Gives an object its clips; "name:seconds" sets a length, and an endless clip loops.</summary>
+    /// <summary>Gives an object its clips; "name:seconds" sets a length, and "name:loop" loops.</summary>
     static Animation Clips(GameObject go, params string[] clips)
     {
         var a = go.AddComponent<Animation>();
         foreach (var clip in clips)
         {
             var parts = clip.Split(':');
-            a.AddClip(parts[0], parts.Length > 1 ? float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture) : Animation.defaultLength);
+            float length = parts.Length == 1 ? Animation.defaultLength : parts[1] == "loop" ? float.PositiveInfinity : float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture);
+            a.AddClip(parts[0], length);
         }
         return a;
     }
@@ -137,10 +136,10 @@ public static class Scenes
         foreach (var go in new[] { cutcam, camfront, camback }) go.AddComponent<Camera>();
         foreach (var go in new[] { skin, fire, home, rate }) go.AddComponent<Collider>().size = new Vector3(2, 1, 0.2f);
         foreach (var go in new[] { cutcam, player }) go.AddComponent<AudioSource>();
-        Clips(cutplayer, "fly:" + Endless);
-        Clips(cutinner, "cutfly:" + Endless);
-        Clips(cutdragon, "fly:2", "glide:" + Endless, "breath fire:1", "idle:" + Endless);
-        Clips(dragon, "idle:" + Endless, "run:" + Endless, "fly:" + Endless, "breath fire:1", "death:1.5", "fly death:1.5");
+        Clips(cutplayer, "fly:loop");
+        Clips(cutinner, "cutfly:loop");
+        Clips(cutdragon, "fly:2", "glide:loop", "breath fire:1", "idle:loop");
+        Clips(dragon, "idle:loop", "run:loop", "fly:loop", "breath fire:1", "death:1.5", "fly death:1.5");
 
         shared["menu"] = menu;
         shared["gamegui"] = gamegui;
@@ -251,7 +250,7 @@ public static class Scenes
             labels[name].AddComponent<TextMesh>();
         }
         foreach (var go in new[] { mummy, skin, Make("0Player", car, 1000, -3.5f, 23) }) go.AddComponent<Collider>();
-        Clips(mummy, "idle:" + Endless, "fly:" + Endless, "fly attack:1");
+        Clips(mummy, "idle:loop", "fly:loop", "fly attack:1");
         Clips(skin, "death:1.5");
         shared["player"] = car;
 

@@ -21,7 +21,7 @@ namespace UnityEngine
         /// <summary>The clip that plays now, or null.</summary>
         public string playing { get; private set; }
 
-        /// <summary>Gives a clip its length; an endless one loops.</summary>
+        /// <summary>Gives a clip its length; an infinite one loops.</summary>
         public void AddClip(string clip, float length)
         {
             lengths[clip] = length;
