@@ -85,7 +85,8 @@ public sealed class Game
         return go;
     }
 
-    /// <summary>Prints the screen: the active camera, texts, objects with their clips, and the saved prefs.</summary>
+    /// <summary>Prints the screen: the active camera, texts with their font sizes, objects with their clips, insets,
+    /// textures and turns, and the saved prefs.</summary>
     void Show()
     {
         var live = Host.Objects.Where(o => o.activeInHierarchy).ToList();
@@ -93,9 +94,20 @@ public sealed class Game
         foreach (var o in live)
         {
             string text = o.GetComponent<GUIText>()?.text ?? o.GetComponent<TextMesh>()?.text;
-            if (text != null) screen.WriteLine("text " + o.name + ": " + text);
+            int size = o.GetComponent<GUIText>()?.fontSize ?? 0;
+            if (text != null) screen.WriteLine("text " + o.name + ": " + text + (size > 0 ? " size " + size : ""));
         }
-        foreach (var o in live) screen.WriteLine("object " + o.name + " " + o.transform.position + " " + o.animation?.playing);
+        foreach (var o in live)
+        {
+            string line = "object " + o.name + " " + o.transform.position + " " + o.animation?.playing;
+            var inset = o.GetComponent<GUITexture>()?.pixelInset;
+            if (inset != null) line += " inset " + inset.Value.width + "×" + inset.Value.height;
+            Texture texture = o.GetComponent<Renderer>()?.material.mainTexture;
+            if (texture != null) line += " texture " + texture.name;
+            Quaternion turn = o.transform.rotation;
+            if (turn.x != 0 || turn.y != 0 || turn.z != 0) line += " rotation " + turn;
+            screen.WriteLine(line);
+        }
         screen.WriteLine("prefs: " + string.Join(", ", PlayerPrefs.all.Select(p => p.Key + "=" + p.Value)));
     }
 }
