@@ -93,8 +93,9 @@ public sealed class Game
         screen.WriteLine("camera: " + live.FirstOrDefault(o => o.GetComponent<Camera>() != null));
         foreach (var o in live)
         {
-            string text = o.GetComponent<GUIText>()?.text ?? o.GetComponent<TextMesh>()?.text;
-            int size = o.GetComponent<GUIText>()?.fontSize ?? 0;
+            var label = o.GetComponent<GUIText>();
+            string text = label?.text ?? o.GetComponent<TextMesh>()?.text;
+            int size = label?.fontSize ?? 0;
             if (text != null) screen.WriteLine("text " + o.name + ": " + text + (size > 0 ? " size " + size : ""));
         }
         foreach (var o in live)
