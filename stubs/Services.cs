@@ -143,7 +143,7 @@ namespace UnityEngine
     }
 
     /// <summary>Stand-in for the device's Java side: calls go to the device log.</summary>
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         readonly string javaName;
 
@@ -152,6 +152,8 @@ namespace UnityEngine
         public T GetStatic<T>(string fieldName) { return (T)(object)new AndroidJavaObject(javaName + "." + fieldName); }
 
         public void Call(string methodName, params object[] args) { Debug.Log("java: " + javaName + "." + methodName + "()"); }
+
+        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

@@ -164,6 +164,11 @@ public class HazardTests
         s.Do("enter dragon_skin exit", "wait 20");
         Assert.False(UpdaterScript.incastle);
         Assert.DoesNotContain(Host.Objects, o => o.name == "f2obstacle1(Clone)" && o != castle);
+
+        // The statics outlive a reload of the scene; its next run builds stage 2 again.
+        Application.LoadLevel("dragon");
+        s.Do("wait 8", "tap 100 100", "move player 3.5 0 2100", "wait 2");
+        s.WaitFor("f2obstacle");
     }
 
     [Fact]

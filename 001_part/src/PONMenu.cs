@@ -180,6 +180,8 @@ public class PONMenu : MonoBehaviour
 			AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 
 			jo.Call("Launch");
+			jo.Dispose();
+			jc.Dispose();
 
 		}
 		if (Input.touchCount == 1)

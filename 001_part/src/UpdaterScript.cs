@@ -150,6 +150,7 @@ public class UpdaterScript : MonoBehaviour
         this.tankpos = 0;
         this.tankgap = 80;
         this.tankmul = 2;
+        castle = false;
         incastle = false;
     }
 
