@@ -76,7 +76,7 @@ public class FoeTests
         Assert.False(burned.collider.enabled);
         Assert.Equal(death, burned.animation.playing);
         Assert.Equal(thrown ? z + 20 : z, burned.transform.position.z, 3);
-        if (foe == "f2obstacle4" || foe == "f1obstacle4") return;
+        if (foe == "f1obstacle4") return;
         var touched = s.Spawn(foe, 6);
         s.Do("play dragon breath fire", "enter dragon_skin " + foe + "(Clone)");
         Assert.True(PONMenu.playing);

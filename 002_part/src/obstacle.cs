@@ -59,7 +59,7 @@ public class obstacle : MonoBehaviour
 		else if(z1<80)
 		{Transform t6 = (Transform)Instantiate (o4, new Vector3 (996.5f,0.7f, gap), Quaternion.identity);}
 		else if(z1<100)
-		{Transform t7 = (Transform)Instantiate (o2, new Vector3 (1000,-7.345881f, gap), Quaternion.Euler(0,180,0));}
+		{Transform t7 = (Transform)Instantiate (o5, new Vector3 (1000,-7.345881f, gap), Quaternion.Euler(0,180,0));}
 		else if(z1<120)
 		{Transform t8 = (Transform)Instantiate (o6, new Vector3 (1000,-6.714428f, gap), Quaternion.Euler(0,180,0));}
 		else if(z1<140)

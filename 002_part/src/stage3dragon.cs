@@ -66,7 +66,7 @@ public class stage3dragon : MonoBehaviour
                 }
 
                 case var _1 when
-                    other.gameObject.name == "dragon_skin" && PONMenu.playing: {
+                    other.gameObject.name == "dragon_skin" && PONMenu.playing && !hero.animation.IsPlaying("breath fire"): {
                     // killed stays true after a breath kill, so touching the dead enemy later does
                     // not end the run.
                     if (!killed && !hero.animation.IsPlaying("breath fire")) {
@@ -84,10 +84,9 @@ public class stage3dragon : MonoBehaviour
                     break;
                 }
 
-                // Reached only when neither case above matched, so any other collider entering
-                // while the hero breathes fire burns this enemy.
+                // The hero touching this enemy during play while breathing fire burns it.
                 case var _2 when
-                    hero.animation.IsPlaying("breath fire"): {
+                    other.gameObject.name == "dragon_skin" && PONMenu.playing && hero.animation.IsPlaying("breath fire"): {
                     killed = true;
                     audio.volume = 1;
                     audio.PlayOneShot(monstercry);
