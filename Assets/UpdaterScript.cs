@@ -531,7 +531,7 @@ public class UpdaterScript : MonoBehaviour
                 first = true;
                 // The next terrain piece goes 1980 units ahead at x -1000, so it is in place well
                 // before the player gets there.
-                Transform builtblock = Instantiate(builtterrain1, new Vector3(-1000, 0, this.transform.position.z + 1980), Quaternion.identity) as Transform;
+                Instantiate(builtterrain1, new Vector3(-1000, 0, this.transform.position.z + 1980), Quaternion.identity);
             }
         }
     }

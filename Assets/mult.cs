@@ -19,7 +19,7 @@ public class mult : MonoBehaviour
 		
     	if(tn<1 && start.pos==1) 
     	{
-       	Transform ter = (Transform)Instantiate (terrain, new Vector3 (terrain.transform.position.x,terrain.transform.position.y,tgap), Quaternion.identity);
+       	Instantiate (terrain, new Vector3 (terrain.transform.position.x,terrain.transform.position.y,tgap), Quaternion.identity);
        	tgap=tgap+800;
        	tn++;
    		}

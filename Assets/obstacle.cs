@@ -41,9 +41,9 @@ public class obstacle : MonoBehaviour
 		if(n>c && pack.f==0)
 		{
 			if(Random.Range(0, 2)<1)
-			{Transform t1 = (Transform)Instantiate (o10, new Vector3 (1000,-6, gap), Quaternion.Euler(0,180,0));}
+			{Instantiate (o10, new Vector3 (1000,-6, gap), Quaternion.Euler(0,180,0));}
        		else
-       		{Transform t2 = (Transform)Instantiate (o10, new Vector3 (1000,3, gap), Quaternion.Euler(0,180,0));}
+       		{Instantiate (o10, new Vector3 (1000,3, gap), Quaternion.Euler(0,180,0));}
        		gap=gap+ogap;c=n;ono++;
 		}
 		else
@@ -51,23 +51,23 @@ public class obstacle : MonoBehaviour
 			
 		int z1=Random.Range(0, 180);
 		if(z1<20)
-		{Transform t3 = (Transform)Instantiate (o1, new Vector3 (1000,-3.053792f,gap), Quaternion.Euler(90,0,0));}
+		{Instantiate (o1, new Vector3 (1000,-3.053792f,gap), Quaternion.Euler(90,0,0));}
 		else if(z1<40)
-		{Transform t4 = (Transform)Instantiate (o2, new Vector3 (1000,-7.345881f,gap), Quaternion.Euler(0,180,0));}
+		{Instantiate (o2, new Vector3 (1000,-7.345881f,gap), Quaternion.Euler(0,180,0));}
 		else if(z1<60)
-		{Transform t5 = (Transform)Instantiate (o3, new Vector3 (1000, -3.762022f, gap), Quaternion.Euler(0,90,0));}
+		{Instantiate (o3, new Vector3 (1000, -3.762022f, gap), Quaternion.Euler(0,90,0));}
 		else if(z1<80)
-		{Transform t6 = (Transform)Instantiate (o4, new Vector3 (996.5f,0.7f, gap), Quaternion.identity);}
+		{Instantiate (o4, new Vector3 (996.5f,0.7f, gap), Quaternion.identity);}
 		else if(z1<100)
-		{Transform t7 = (Transform)Instantiate (o5, new Vector3 (1000,-7.345881f, gap), Quaternion.Euler(0,180,0));}
+		{Instantiate (o5, new Vector3 (1000,-7.345881f, gap), Quaternion.Euler(0,180,0));}
 		else if(z1<120)
-		{Transform t8 = (Transform)Instantiate (o6, new Vector3 (1000,-6.714428f, gap), Quaternion.Euler(0,180,0));}
+		{Instantiate (o6, new Vector3 (1000,-6.714428f, gap), Quaternion.Euler(0,180,0));}
 		else if(z1<140)
-		{Transform t9 = (Transform)Instantiate (o7, new Vector3 (1000,-6.271303f, gap), Quaternion.Euler(0,180,0));}
+		{Instantiate (o7, new Vector3 (1000,-6.271303f, gap), Quaternion.Euler(0,180,0));}
 		else if(z1<160)
-		{Transform t10 = (Transform)Instantiate (o8, new Vector3 (1000,-7.2f, gap), Quaternion.Euler(-90,0,0));}
+		{Instantiate (o8, new Vector3 (1000,-7.2f, gap), Quaternion.Euler(-90,0,0));}
 		else if(z1<180)
-		{Transform t11 = (Transform)Instantiate (o9, new Vector3 (1000,-7.2f, gap), Quaternion.Euler(0,180,0));}
+		{Instantiate (o9, new Vector3 (1000,-7.2f, gap), Quaternion.Euler(0,180,0));}
 		ono++;
 		gap=gap+ogap;
 		
