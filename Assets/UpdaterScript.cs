@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using Boo.Lang;
 
 [Serializable]
 public class UpdaterScript : MonoBehaviour

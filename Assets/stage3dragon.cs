@@ -50,7 +50,7 @@ public class stage3dragon : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("TRIGGER ", gameObject.name), " with "), other.gameObject.name));
+        Debug.Log("TRIGGER " + gameObject.name + " with " + other.gameObject.name);
         {
             // Cases are tested top to bottom, so a fire object is handled before any check on the
             // hero.
@@ -75,8 +75,8 @@ public class stage3dragon : MonoBehaviour
                         PONMenu.playing = false;
                         gameovergui.active = true;
                         gamegui.active = false;
-                        thisscore.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Score: ", UpdaterScript.score);
-                        thiscoin.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Coins: ", UpdaterScript.coincount);
+                        thisscore.text = "Score: " + UpdaterScript.score;
+                        thiscoin.text = "Coins: " + UpdaterScript.coincount;
                         hero.animation.CrossFade("fly death", 0.4f);
                         // Drops the player to y 0 over one second, keeping x and z.
                         StartCoroutine(MoveObject(player.transform, player.transform.position, new Vector3(player.transform.position.x, 0, player.transform.position.z), 1));

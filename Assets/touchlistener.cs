@@ -40,7 +40,7 @@ public class touchlistener : MonoBehaviour
             ray = frontcam.ScreenPointToRay(Input.GetTouch(0).position);
             // Shoot raycast to check if we hit anything in the world.
             if (Physics.Raycast(ray, out hit)) {
-                Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("hit name ", hit.transform.name));
+                Debug.Log("hit name " + hit.transform.name);
                 switch (hit.transform.name) {
                     case var _0 when
                         _0 == "rate": {

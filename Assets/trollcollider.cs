@@ -54,7 +54,7 @@ public class trollcollider : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("TRIGGER ", gameObject.name), " with "), other.gameObject.name));
+        Debug.Log("TRIGGER " + gameObject.name + " with " + other.gameObject.name);
         // There is no fallback breath case here, so breath kills happen only when dragon_skin
         // enters during play.
         switch (other.name) {
@@ -76,8 +76,8 @@ public class trollcollider : MonoBehaviour
                     PONMenu.playing = false;
                     gameovergui.active = true;
                     gamegui.active = false;
-                    thisscore.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Score: ", UpdaterScript.score);
-                    thiscoin.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Coins: ", UpdaterScript.coincount);
+                    thisscore.text = "Score: " + UpdaterScript.score;
+                    thiscoin.text = "Coins: " + UpdaterScript.coincount;
                     // On stage 1 the hero falls while flying. On other stages the troll attacks
                     // and a ground effect spawns.
                     if (UpdaterScript.stage == 1) {

@@ -51,7 +51,7 @@ public class warriorcollider : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("TRIGGER ", gameObject.name), " with "), other.gameObject.name));
+        Debug.Log("TRIGGER " + gameObject.name + " with " + other.gameObject.name);
         // There is no fallback breath case, so breath kills need dragon_skin to enter during play.
         switch (other.name) {
             case var _0 when
@@ -86,8 +86,8 @@ public class warriorcollider : MonoBehaviour
                     PONMenu.playing = false;
                     gameovergui.active = true;
                     gamegui.active = false;
-                    thisscore.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Score: ", UpdaterScript.score);
-                    thiscoin.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Coins: ", UpdaterScript.coincount);
+                    thisscore.text = "Score: " + UpdaterScript.score;
+                    thiscoin.text = "Coins: " + UpdaterScript.coincount;
                     hero.animation.Play("death");
                     animation.Play("Attack");
                     animation.PlayQueued("idle");
