@@ -51,51 +51,49 @@ public class stage3dragon : MonoBehaviour
     public virtual void OnTriggerEnter(Collider other)
     {
         Debug.Log("TRIGGER " + gameObject.name + " with " + other.gameObject.name);
-        {
-            // Cases are tested top to bottom, so a fire object is handled before any check on the
-            // hero.
-            switch (other.name) {
-                case var _0 when
-                    other.name.StartsWith("fire"): {
-                    // Turning the collider off stops further trigger events once this enemy is
-                    // burned.
-                    collider.enabled = false;
-                    animation.Play("fly death");
-                    audio.PlayOneShot(collisionsound);
-                    break;
-                }
+        // Cases are tested top to bottom, so a fire object is handled before any check on the
+        // hero.
+        switch (other.name) {
+            case var _ when
+                other.name.StartsWith("fire"): {
+                // Turning the collider off stops further trigger events once this enemy is
+                // burned.
+                collider.enabled = false;
+                animation.Play("fly death");
+                audio.PlayOneShot(collisionsound);
+                break;
+            }
 
-                case var _1 when
-                    other.gameObject.name == "dragon_skin" && PONMenu.playing && !hero.animation.IsPlaying("breath fire"): {
-                    // killed stays true after a breath kill, so touching the dead enemy later does
-                    // not end the run.
-                    if (!killed && !hero.animation.IsPlaying("breath fire")) {
-                        audio.volume = 1;
-                        audio.PlayOneShot(monstercry);
-                        PONMenu.playing = false;
-                        gameovergui.active = true;
-                        gamegui.active = false;
-                        thisscore.text = "Score: " + UpdaterScript.score;
-                        thiscoin.text = "Coins: " + UpdaterScript.coincount;
-                        hero.animation.CrossFade("fly death", 0.4f);
-                        // Drops the player to y 0 over one second, keeping x and z.
-                        StartCoroutine(MoveObject(player.transform, player.transform.position, new Vector3(player.transform.position.x, 0, player.transform.position.z), 1));
-                    }
-                    break;
-                }
-
-                // The hero touching this enemy during play while breathing fire burns it.
-                case var _2 when
-                    other.gameObject.name == "dragon_skin" && PONMenu.playing && hero.animation.IsPlaying("breath fire"): {
-                    killed = true;
+            case var _ when
+                other.gameObject.name == "dragon_skin" && PONMenu.playing && !hero.animation.IsPlaying("breath fire"): {
+                // killed stays true after a breath kill, so touching the dead enemy later does
+                // not end the run.
+                if (!killed && !hero.animation.IsPlaying("breath fire")) {
                     audio.volume = 1;
                     audio.PlayOneShot(monstercry);
-                    audio.PlayOneShot(this.collisionsound);
-                    animation.Play("fly death");
-                    StartCoroutine(MoveObject(transform, transform.position, new Vector3(transform.position.x, 0, transform.position.z), 1));
-                    break;
+                    PONMenu.playing = false;
+                    gameovergui.active = true;
+                    gamegui.active = false;
+                    thisscore.text = "Score: " + UpdaterScript.score;
+                    thiscoin.text = "Coins: " + UpdaterScript.coincount;
+                    hero.animation.CrossFade("fly death", 0.4f);
+                    // Drops the player to y 0 over one second, keeping x and z.
+                    StartCoroutine(MoveObject(player.transform, player.transform.position, new Vector3(player.transform.position.x, 0, player.transform.position.z), 1));
                 }
-            } // switch
+                break;
+            }
+
+            // The hero touching this enemy during play while breathing fire burns it.
+            case var _ when
+                other.gameObject.name == "dragon_skin" && PONMenu.playing && hero.animation.IsPlaying("breath fire"): {
+                killed = true;
+                audio.volume = 1;
+                audio.PlayOneShot(monstercry);
+                audio.PlayOneShot(this.collisionsound);
+                animation.Play("fly death");
+                StartCoroutine(MoveObject(transform, transform.position, new Vector3(transform.position.x, 0, transform.position.z), 1));
+                break;
+            }
         }
     }
 }

@@ -42,8 +42,7 @@ public class touchlistener : MonoBehaviour
             if (Physics.Raycast(ray, out hit)) {
                 Debug.Log("hit name " + hit.transform.name);
                 switch (hit.transform.name) {
-                    case var _0 when
-                        _0 == "rate": {
+                    case "rate": {
                         // Acts on the first frame of the touch, unlike the home button, which acts
                         // on release.
                         if (Input.GetTouch(0).phase == TouchPhase.Began) {

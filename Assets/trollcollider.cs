@@ -58,7 +58,7 @@ public class trollcollider : MonoBehaviour
         // There is no fallback breath case here, so breath kills happen only when dragon_skin
         // enters during play.
         switch (other.name) {
-            case var _0 when
+            case var _ when
                 other.name.StartsWith("fire"): {
                 // Turning the collider off stops further triggers after the troll is burned.
                 collider.enabled = false;
@@ -67,7 +67,7 @@ public class trollcollider : MonoBehaviour
                 break;
             }
 
-            case var _1 when
+            case var _ when
                 other.gameObject.name == "dragon_skin" && PONMenu.playing: {
                 // A troll already killed by breath cannot end the run.
                 if (!killed && !hero.animation.IsPlaying("breath fire")) {

@@ -33,8 +33,7 @@ public class trolljumpattack : MonoBehaviour
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
         switch (other.name) {
-            case var _0 when
-                _0 == "dragon_skin" && UpdaterScript.stage == 1: {
+            case "dragon_skin" when UpdaterScript.stage == 1: {
                 // outer rises 2 units over 1 s. The 1 s wait matches the rise, so the drop starts
                 // from about the raised point and ends about where it started.
                 StartCoroutine(MoveObject(outer.transform, outer.transform.position, new Vector3(outer.transform.position.x, outer.transform.position.y + 2, outer.transform.position.z), 1));

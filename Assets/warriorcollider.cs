@@ -54,7 +54,7 @@ public class warriorcollider : MonoBehaviour
         Debug.Log("TRIGGER " + gameObject.name + " with " + other.gameObject.name);
         // There is no fallback breath case, so breath kills need dragon_skin to enter during play.
         switch (other.name) {
-            case var _0 when
+            case var _ when
                 other.name.StartsWith("fire"): {
                 Debug.Log("FIRE Hit");
                 // Turning the collider off stops further triggers after the warrior is burned.
@@ -73,7 +73,7 @@ public class warriorcollider : MonoBehaviour
                 break;
             }
 
-            case var _1 when
+            case var _ when
                 other.gameObject.name == "dragon_skin" && PONMenu.playing: {
                 // The collider is turned off before the check, so the warrior reacts to the hero
                 // only once, whichever branch runs.
