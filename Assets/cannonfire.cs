@@ -14,11 +14,11 @@ public class cannonfire : MonoBehaviour
 	  {
 	    audio.PlayOneShot(firesound);
 		// Bullet and smoke spawn 4 units behind the cannon on z, with the smoke 1 unit lower.
-		Transform LaserBlast5 = (Transform)UnityEngine.Object.Instantiate(bullet,new Vector3(transform.position.x, transform.position.y, transform.position.z-4),Quaternion.Euler(0,0,0));
-	    LaserBlast5.active = true;
+		Transform bulletInstance = (Transform)UnityEngine.Object.Instantiate(bullet,new Vector3(transform.position.x, transform.position.y, transform.position.z-4),Quaternion.Euler(0,0,0));
+	    bulletInstance.active = true;
 	   
-	   Transform go5 = (Transform)UnityEngine.Object.Instantiate(smoke,new Vector3(transform.position.x, transform.position.y-1, transform.position.z-4),Quaternion.identity);
-	   go5.active = true;
+	   Transform smokeInstance = (Transform)UnityEngine.Object.Instantiate(smoke,new Vector3(transform.position.x, transform.position.y-1, transform.position.z-4),Quaternion.identity);
+	   smokeInstance.active = true;
 	  }
 	}
 	

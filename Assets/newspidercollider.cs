@@ -67,8 +67,8 @@ public class newspidercollider : MonoBehaviour
 		this.animation.Play("Attack");
 		this.animation.PlayQueued("Idle");
 		yield return new WaitForSeconds(0.9f);
-	    Transform ter = (Transform)Instantiate (ground, new Vector3 (this.transform.position.x, 0, this.transform.position.z-3), Quaternion.Euler(0,0,0));
-   		ter.active=true;
+	    Transform groundInstance = (Transform)Instantiate (ground, new Vector3 (this.transform.position.x, 0, this.transform.position.z-3), Quaternion.Euler(0,0,0));
+   		groundInstance.active=true;
 		}
 		else if(hero.animation.IsPlaying("breath fire"))
 		{
