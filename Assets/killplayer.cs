@@ -27,7 +27,7 @@ public class killplayer : MonoBehaviour
 	public virtual void OnTriggerEnter (Collider other)
     {
 		if(other.gameObject.name=="dragon_skin")
-		if(pack.f==0)
+		if(pack.shield==0)
 		{
 		start.pos=2;
        	accelerometer.speed=0;
@@ -36,7 +36,7 @@ public class killplayer : MonoBehaviour
 		StartCoroutine(jumpObject(p.transform,p.transform.position, new Vector3(p.transform.position.x,-6.5f,this.transform.position.z-8), 0.5f));
 		}
 		else
-			pack.f=1;
+			pack.shield=1;
 
     }
 	

@@ -38,7 +38,7 @@ public class obstacle : MonoBehaviour
         n = (int)(this.transform.position.z / 500);
 		Debug.Log(""+n);
 		
-		if(n>c && pack.f==0)
+		if(n>c && pack.shield==0)
 		{
 			if(Random.Range(0, 2)<1)
 			{Instantiate (o10, new Vector3 (1000,-6, gap), Quaternion.Euler(0,180,0));}
@@ -49,24 +49,24 @@ public class obstacle : MonoBehaviour
 		else
 		{
 			
-		int z1=Random.Range(0, 180);
-		if(z1<20)
+		int rand=Random.Range(0, 180);
+		if(rand<20)
 		{Instantiate (o1, new Vector3 (1000,-3.053792f,gap), Quaternion.Euler(90,0,0));}
-		else if(z1<40)
+		else if(rand<40)
 		{Instantiate (o2, new Vector3 (1000,-7.345881f,gap), Quaternion.Euler(0,180,0));}
-		else if(z1<60)
+		else if(rand<60)
 		{Instantiate (o3, new Vector3 (1000, -3.762022f, gap), Quaternion.Euler(0,90,0));}
-		else if(z1<80)
+		else if(rand<80)
 		{Instantiate (o4, new Vector3 (996.5f,0.7f, gap), Quaternion.identity);}
-		else if(z1<100)
+		else if(rand<100)
 		{Instantiate (o5, new Vector3 (1000,-7.345881f, gap), Quaternion.Euler(0,180,0));}
-		else if(z1<120)
+		else if(rand<120)
 		{Instantiate (o6, new Vector3 (1000,-6.714428f, gap), Quaternion.Euler(0,180,0));}
-		else if(z1<140)
+		else if(rand<140)
 		{Instantiate (o7, new Vector3 (1000,-6.271303f, gap), Quaternion.Euler(0,180,0));}
-		else if(z1<160)
+		else if(rand<160)
 		{Instantiate (o8, new Vector3 (1000,-7.2f, gap), Quaternion.Euler(-90,0,0));}
-		else if(z1<180)
+		else if(rand<180)
 		{Instantiate (o9, new Vector3 (1000,-7.2f, gap), Quaternion.Euler(0,180,0));}
 		ono++;
 		gap=gap+ogap;

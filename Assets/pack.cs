@@ -12,7 +12,7 @@ public class pack : MonoBehaviour
 	
 	public Transform d;
 	
-	public static int f;
+	public static int shield;
 	
 	public virtual void Start () {
 	
@@ -23,20 +23,20 @@ public class pack : MonoBehaviour
 	public virtual void OnTriggerEnter (Collider other)
     {
 		if(other.gameObject.name=="dragon_skin")
-		if(f==0)
+		if(shield==0)
 		{
-		f=2;
+		shield=2;
 		valayam.active=true;
-		Debug.Log("f  =  "+f);
+		Debug.Log("f  =  "+shield);
 		}
 	}
 	
 	public virtual void Update ()
 	{
 		
-   		if(f==1)
+   		if(shield==1)
    		{
-			f=0;
+			shield=0;
 			Debug.Log("f rese");
 			valayam.active=false;
 		}

@@ -18,7 +18,7 @@ public class start : MonoBehaviour
     public Transform car;
     public Transform cam;
     [System.NonSerialized]
-    public static float i;
+    public static float tilt;
     public Transform mummy;
 	
 	public virtual void Start()
@@ -58,12 +58,12 @@ public class start : MonoBehaviour
 	 }
 	 if(Input.touchCount > 0 && pos == 0 && pos == 0)
 					{
-						var touch6 = Input.touches[0];
-                    	if(touch6.phase == TouchPhase.Began)
+						var touch = Input.touches[0];
+                    	if(touch.phase == TouchPhase.Began)
                     	{
                     	
-  				  		  // Stores the device tilt at the moment of the tap in i.
-  				  		  i = Input.acceleration.y;
+  				  		  // Stores the device tilt at the moment of the tap.
+  				  		  tilt = Input.acceleration.y;
 				           pos = 1;
                     	
                     	}
@@ -114,8 +114,8 @@ public class start : MonoBehaviour
 	  
 	     if(Input.touchCount > 0)
 					{
-						var touch7 = Input.touches[0];
-                    	if(touch7.phase == TouchPhase.Began)
+						var touch = Input.touches[0];
+                    	if(touch.phase == TouchPhase.Began)
                     	{
                     	
                     	  pos =0;

@@ -80,10 +80,10 @@ public class FlyTests
         var shield = s.WaitFor("shield");
         var foe = Obstacles().First(o => o != shield).name;
         s.Do("enter dragon_skin shield(Clone)");
-        Assert.Equal(2, pack.f);
+        Assert.Equal(2, pack.shield);
         Assert.True(s.Get("valayam").activeInHierarchy);
         s.Do("enter dragon_skin " + foe, "wait 0.0167");
-        Assert.Equal(0, pack.f);
+        Assert.Equal(0, pack.shield);
         Assert.False(s.Get("valayam").activeInHierarchy);
         Assert.Equal(1, start.pos);
 
