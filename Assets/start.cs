@@ -56,7 +56,7 @@ public class start : MonoBehaviour
 	  car.transform.position = new Vector3(1000,-3.5f,23);
 	  car.transform.rotation = Quaternion.Euler(0,0,0);
 	 }
-	 if(Input.touchCount > 0 && pos == 0 && pos == 0)
+	 if(Input.touchCount > 0 && pos == 0)
 					{
 						var touch = Input.touches[0];
                     	if(touch.phase == TouchPhase.Began)
@@ -71,7 +71,7 @@ public class start : MonoBehaviour
 	
 	 if(pos == 1)
 	 {
-       if((npos ==1))
+       if(npos ==1)
 	  {
 	   mummy.transform.animation.Play("fly");
 	   tap.active = false;
@@ -90,7 +90,7 @@ public class start : MonoBehaviour
 	 }
 	 if(pos== 2)
 	 {
-          if((npos ==2))
+          if(npos ==2)
           {
            highscore.active = true;
            score.active = false;
@@ -101,7 +101,7 @@ public class start : MonoBehaviour
 		   // Saves hs only when it beats the stored best; a tie keeps the old value.
 		   if(!(PlayerPrefs.GetInt("hs",0) >= hs))
 		   {
-    	   PlayerPrefs.SetInt("hs",((int)(hs)));
+    	   PlayerPrefs.SetInt("hs",(int)hs);
 		   }
 		   accelerometer.speed = 0;
     	   // Adds this run's coins to the saved total once, because npos is cleared right after.
